@@ -22,6 +22,7 @@ public class TrackManager : MonoBehaviour
     {
         highLogo.SetActive(false);
         score = 0;
+        playerDeath = false;
     }
 
     // Update is called once per frame
