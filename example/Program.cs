@@ -30,8 +30,9 @@ public static class Program
                     return;
                 case "hold":
                     var button = Find(w[1] == "left" ? "LeftButton" : w[1] == "right" ? "RightButton" : throw new ArgumentException("hold left or right"));
+                    float seconds = float.Parse(w[2]);
                     foreach (var h in button.components.OfType<IPointerDownHandler>()) h.OnPointerDown(new PointerEventData());
-                    Wait(float.Parse(w[2]));
+                    Wait(seconds);
                     foreach (var h in button.components.OfType<IPointerUpHandler>()) h.OnPointerUp(new PointerEventData());
                     return;
                 case "click":
