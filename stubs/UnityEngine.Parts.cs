@@ -143,12 +143,6 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => Set(key, value);
         public static void SetString(string key, string value) => Set(key, value);
 
-        public static void DeleteAll()
-        {
-            values = new Dictionary<string, object>();
-            File.Delete(file);
-        }
-
         static void Set(string key, object value)
         {
             if (Values.TryGetValue(key, out object was) && was.Equals(value)) return;
