@@ -88,13 +88,13 @@ public static class Program
     {
         foreach (var o in Engine.objects.Where(o => o.name == "Canvas" && o.activeInHierarchy)) ShowUI(o.transform, "");
         foreach (var label in GUI.labels) Console.WriteLine("label: " + label);
-        var runner = Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.GetComponent<Player>() != null)?.transform.position.z;
+        var runnerZ = Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.GetComponent<Player>() != null)?.transform.position.z;
         foreach (var o in Engine.objects.Where(o => o.activeInHierarchy).OrderBy(o => o.transform.position.z)) {
             var renderer = o.GetComponent<Renderer>();
             var light = o.GetComponent<Light>();
             var animator = o.GetComponent<Animator>();
             float z = o.transform.position.z;
-            if (renderer?.enabled != true && light == null && animator == null || z < runner - 5 || z > runner + 70) continue;
+            if (renderer?.enabled != true && light == null && animator == null || z < runnerZ - 5 || z > runnerZ + 70) continue;
             string line = o.name + (o.tag == "Untagged" ? "" : " " + o.tag) + " " + o.transform.position;
             if (renderer != null) line += " " + renderer.sharedMaterial.name + " " + renderer.sharedMaterial.color;
             if (light != null) line += " light " + light.color;

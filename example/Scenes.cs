@@ -68,17 +68,18 @@ public static class Scenes
         wallEffects.AddComponent<ParticleSystemRenderer>(new { sharedMaterial = Paint("Spark", 1, 1, 1) });
         wallEffects.AddComponent<DestroyerScript>();
         var matPack = new List<Material> { Paint("Red", 1, 0, 0), Paint("Green", 0, 1, 0), Paint("Blue", 0, 0, 1), Paint("Yellow", 1, 1, 0), Paint("Purple", 0.5f, 0, 1) };
+        var trackMaterial = Paint("Track", 0.5f, 0.5f, 0.5f);
         var fiveWalls = GameObject.Prefab("FiveWalls");
-        fiveWalls.AddComponent<MeshRenderer>(new { sharedMaterial = Paint("Track", 0.5f, 0.5f, 0.5f) });
+        fiveWalls.AddComponent<MeshRenderer>(new { sharedMaterial = trackMaterial });
         fiveWalls.AddComponent<FiveWallScript>(new { wallPrefab = wall, matPack, coin, obs = obstacle, min = 1, max = 3 });
         var obstacleTrack = GameObject.Prefab("ObstacleTrack");
-        obstacleTrack.AddComponent<MeshRenderer>(new { sharedMaterial = Paint("Track", 0.5f, 0.5f, 0.5f) });
+        obstacleTrack.AddComponent<MeshRenderer>(new { sharedMaterial = trackMaterial });
         obstacleTrack.AddComponent<TrackColorChanger>(new { colorPack = new List<Color> { new Color(0, 0.6f, 1) } });
         new GameObject("Spawner", obstacleTrack).AddComponent<TrackObstacle>(new { smallObstacle = new List<GameObject> { obstacle }, min = 1, max = 3 });
 
         var track = new GameObject("Track");
         var segments = new List<GameObject> { new GameObject("Segment", track) };
-        segments[0].AddComponent<MeshRenderer>(new { sharedMaterial = Paint("Track", 0.5f, 0.5f, 0.5f) });
+        segments[0].AddComponent<MeshRenderer>(new { sharedMaterial = trackMaterial });
         foreach (var prefab in new[] { fiveWalls, obstacleTrack, fiveWalls }) {
             var segment = UnityEngine.Object.Instantiate(prefab, new Vector3(0, 0, 60 * segments.Count), Quaternion.identity);
             segment.transform.parent = track.transform;
