@@ -23,13 +23,13 @@ public class FiveWallScript : MonoBehaviour
         int trigger1 = Random.Range(0,5);
         gameObject.GetComponent<Renderer>().material = matPack[trigger1];
 
-        // The bound is redrawn on each check, giving at most two coins.
-        for(int l = 0; l < Random.Range(0, 3); l++) {
+        // The bound is drawn once, giving zero to two coins.
+        for(int l = 0, count = Random.Range(0, 3); l < count; l++) {
             GameObject obj = Instantiate(coin, new Vector3(Random.Range(-13.5f, 13.5f), 2.5f, Random.Range(transform.position.z-25f, transform.position.z - 10f)), Quaternion.Euler(new Vector3(-180,0,0)));
             obj.transform.parent = transform;
         }
 
-        for(int i = 0; i < Random.Range(min,max); i++) {
+        for(int i = 0, count = Random.Range(min,max); i < count; i++) {
             GameObject obstacles1 = Instantiate(obs, new Vector3(Random.Range(-14.5f, 14.5f), 1, Random.Range(transform.position.z-25f, transform.position.z - 10f)), Quaternion.identity);
             GameObject obstacles2 = Instantiate(obs, new Vector3(Random.Range(-14.5f, 14.5f), 1, Random.Range(transform.position.z+10f, transform.position.z + 25f)), Quaternion.identity);
             obstacles1.transform.parent = transform;

@@ -42,7 +42,7 @@ public class Testing : MonoBehaviour
                       touch = Input.GetTouch(1);
 
                        if (touch.phase == TouchPhase.Began) {
-                           transform.localScale = new Vector3(0.75f, 1, 0);
+                           transform.localScale = new Vector3(0.75f, 1, 1);
                        }
 
                        if (touch.phase == TouchPhase.Ended) {

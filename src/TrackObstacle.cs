@@ -7,9 +7,7 @@ public class TrackObstacle : MonoBehaviour {
     [SerializeField] private int max;
     void Start()
     {
-        // The loop bound calls Random.Range on every check, so the obstacle count is not a single
-        // draw from min to max.
-        for(int i = 0; i < Random.Range(min, max); i++) {
+        for(int i = 0, count = Random.Range(min, max); i < count; i++) {
             Vector3 pos = gameObject.transform.parent.position;
             // Each pair places one obstacle 10–30 units behind the parent's z and one 10–30 units
             // ahead.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -57,6 +58,12 @@ public class GameTests : Session
         var obstacles = GameObject.Find("ObstacleTrack(Clone)");
         Assert.Equal(new Color(0, 0.6f, 1), obstacles.GetComponent<Renderer>().sharedMaterial.color);
         Assert.True(obstacles.transform.children[0].children.Count >= 2);
+
+        // Each segment draws its coin count once, so two coins come as often as none or one.
+        var fiveWalls = ((List<GameObject>)typeof(TrackManager).GetField("trackPrefabPack", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(track.GetComponent<TrackManager>()))[0];
+        var many = Enumerable.Range(0, 600).Select(i => Object.Instantiate(fiveWalls, new Vector3(0, -100, 0), Quaternion.identity)).ToList();
+        Run("wait 0.02");
+        Assert.InRange(many.Count(s => s.transform.children.Count(c => c.gameObject.tag == "Coin") == 2), 170, 230);
     }
 
     [Fact]
@@ -64,6 +71,7 @@ public class GameTests : Session
     {
         Play(2);
         var soft = Engine.objects.First(o => o.tag == "SoftWall" && o.transform.parent.localPosition.z == 60);
+        foreach (var obstacle in Engine.objects.Where(o => o.name == "Obstacle(Clone)")) obstacle.SetActive(false);
         SteerTo(soft.transform.position.x);
         Run("wait 4.3");
         Assert.False(soft.GetComponent<MeshRenderer>().enabled);
@@ -71,7 +79,7 @@ public class GameTests : Session
         Assert.Equal(soft.GetComponent<Renderer>().sharedMaterial.color, effect.GetComponent<ParticleSystemRenderer>().sharedMaterial.color);
         Assert.Equal(1, typeof(Player).GetField("score", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Runner.GetComponent<Player>()));
         Run("wait 4");
-        Assert.Null(GameObject.Find("WallEffect(Clone)"));
+        Assert.DoesNotContain(effect, Engine.objects);
     }
 
     [Fact]

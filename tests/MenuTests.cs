@@ -89,7 +89,7 @@ public class MenuTests : Session
         Assert.Contains("label: x = -0.50, y = 1.00", printed);
         var cube = GameObject.Find("Cube").transform;
         Assert.Equal(new Vector3(-0.5f, 1, 0), cube.position);
-        Assert.Equal(new Vector3(0.75f, 1, 0), cube.localScale);
+        Assert.Equal(new Vector3(0.75f, 1, 1), cube.localScale);
         Run("touch 810 Stationary 300 Ended");
         Assert.Equal(Vector3.one, cube.localScale);
     }

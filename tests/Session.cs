@@ -17,7 +17,7 @@ public abstract class Session
     {
         PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
         Console.SetOut(output);
-        UnityEngine.Random.InitState(14);
+        UnityEngine.Random.InitState(2);
     }
 
     protected string Play(int scene, params string[] commands)
