@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class AdController : MonoBehaviour {
     public static AdController instance;
-    string stroe_id = "YOUR_ANDROID_GAME_ID";         // Android Game ID
+    string store_id = "YOUR_ANDROID_GAME_ID";         // Android Game ID
 
     string video_ad = "video";
     string rewarded_video_ad = "rewardedVideo";
@@ -16,7 +16,7 @@ public class AdController : MonoBehaviour {
         entered = false;
     }
     void Start() {
-        Monetization.Initialize(stroe_id, false);
+        Monetization.Initialize(store_id, false);
     }
 
     private void Update() {    
@@ -33,8 +33,7 @@ public class AdController : MonoBehaviour {
 
         // If the placement is not ready, nothing is shown and no retry is scheduled.
         if (Monetization.IsReady(video_ad)) {
-            ShowAdPlacementContent ad = null;
-            ad = Monetization.GetPlacementContent(video_ad) as ShowAdPlacementContent;
+            ShowAdPlacementContent ad = Monetization.GetPlacementContent(video_ad) as ShowAdPlacementContent;
             if (ad != null) {
                 ad.Show();
             }
