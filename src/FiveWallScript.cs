@@ -18,10 +18,10 @@ public class FiveWallScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // trigger1 chooses the track colour. Exactly one of the five walls gets the same material
-        // and becomes passable.
-        int trigger1 = Random.Range(0,5);
-        gameObject.GetComponent<Renderer>().material = matPack[trigger1];
+        // trackMaterial chooses the track colour. Exactly one of the five walls gets the same
+        // material and becomes passable.
+        int trackMaterial = Random.Range(0,5);
+        gameObject.GetComponent<Renderer>().material = matPack[trackMaterial];
 
         // The bound is drawn once, giving zero to two coins.
         for(int l = 0, count = Random.Range(0, 3); l < count; l++) {
@@ -42,17 +42,17 @@ public class FiveWallScript : MonoBehaviour
             posX += 6f;
             wall.transform.parent = transform;
             // Drawing without replacement from index uses each material once, so exactly one wall
-            // matches trigger1.
-            int trigger2 = index[new System.Random().Next(index.Count)];
+            // matches trackMaterial.
+            int wallMaterial = index[new System.Random().Next(index.Count)];
             
-            if(trigger2 == trigger1) {
-                wall.gameObject.tag = "SoftWall";
+            if(wallMaterial == trackMaterial) {
+                wall.tag = "SoftWall";
             }
             else {
-                wall.gameObject.tag = "SolidWall";
+                wall.tag = "SolidWall";
             }
-            index.Remove(trigger2);
-            wall.GetComponent<Renderer>().material = matPack[trigger2];
+            index.Remove(wallMaterial);
+            wall.GetComponent<Renderer>().material = matPack[wallMaterial];
         }
     }
 
