@@ -17,7 +17,7 @@ public class GSMusicController : MonoBehaviour
     void Update()
     {
         // One-shot playback counts as playing, so tracks never overlap.
-        if (!audioS.isPlaying && MusicSoundButtonScript.isMusicOn == true)
+        if (!audioS.isPlaying && MusicSoundButtonScript.isMusicOn)
         {
             // Int Random.Range excludes the max, so indexes stay valid; an empty list throws.
             audioS.PlayOneShot(gameAudio[Random.Range(0, gameAudio.Count)]);
